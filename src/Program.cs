@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Data;
 using System.IO;
+using System.Globalization;
 
 namespace ImportToAccess
 {
@@ -135,10 +136,9 @@ namespace ImportToAccess
                                     double xx = -2;
                                     if (reader.Value.Contains("%"))
                                     {
-                                        // Double.Parse uses the current culture, so the decimal
-                                        // separator in the reports must match the machine's
-                                        // settings.
-                                        xx = Double.Parse(reader.Value.TrimEnd(new char[] { '%', ' ' })) / 100;
+                                        // The reports are a fixed data format: they are parsed
+                                        // in the invariant culture, whatever the machine's settings.
+                                        xx = Double.Parse(reader.Value.TrimEnd(new char[] { '%', ' ' }), CultureInfo.InvariantCulture) / 100;
                                     }
                                     // This check runs after the percent check, so "NaN%" ends as
                                     // -1 and not as a parse result.
@@ -230,7 +230,7 @@ namespace ImportToAccess
                                     double xx = -2;
                                     if (reader.Value.Contains("%"))
                                     {
-                                        xx = Double.Parse(reader.Value.TrimEnd(new char[] { '%', ' ' })) / 100;
+                                        xx = Double.Parse(reader.Value.TrimEnd(new char[] { '%', ' ' }), CultureInfo.InvariantCulture) / 100;
                                     }
                                     if (reader.Value.Contains("NaN"))
                                     {
