@@ -133,21 +133,21 @@ namespace ImportToAccess
                                     // -2 marks "not a number", and then the raw text is stored. A
                                     // value with "%" becomes a fraction, for example "87.5%"
                                     // becomes 0.875. Text containing "NaN" is stored as -1.
-                                    double xx = -2;
+                                    double number = -2;
                                     if (reader.Value.Contains("%"))
                                     {
                                         // The reports are a fixed data format: they are parsed
                                         // in the invariant culture, whatever the machine's settings.
-                                        xx = Double.Parse(reader.Value.TrimEnd(new char[] { '%', ' ' }), CultureInfo.InvariantCulture) / 100;
+                                        number = Double.Parse(reader.Value.TrimEnd(new char[] { '%', ' ' }), CultureInfo.InvariantCulture) / 100;
                                     }
                                     // This check runs after the percent check, so "NaN%" ends as
                                     // -1 and not as a parse result.
                                     if (reader.Value.Contains("NaN"))
                                     {
-                                        xx = -1;
+                                        number = -1;
                                     }
-                                    if (xx == -2) { newrow[field] = reader.Value; }
-                                    else { newrow[field] = xx; }
+                                    if (number == -2) { newrow[field] = reader.Value; }
+                                    else { newrow[field] = number; }
                                 }
                             }
                         }
@@ -227,17 +227,17 @@ namespace ImportToAccess
                             {
                                 if (reader.Value != "")
                                 {
-                                    double xx = -2;
+                                    double number = -2;
                                     if (reader.Value.Contains("%"))
                                     {
-                                        xx = Double.Parse(reader.Value.TrimEnd(new char[] { '%', ' ' }), CultureInfo.InvariantCulture) / 100;
+                                        number = Double.Parse(reader.Value.TrimEnd(new char[] { '%', ' ' }), CultureInfo.InvariantCulture) / 100;
                                     }
                                     if (reader.Value.Contains("NaN"))
                                     {
-                                        xx = -1;
+                                        number = -1;
                                     }
-                                    if (xx == -2) { newrow[field] = reader.Value; }
-                                    else { newrow[field] = xx; }
+                                    if (number == -2) { newrow[field] = reader.Value; }
+                                    else { newrow[field] = number; }
                                 }
                             }
                         }
