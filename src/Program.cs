@@ -604,20 +604,20 @@ namespace ImportToAccess
             q.Add("新七言略頌_無上尾_四聲律_不合格次數", ql_sw_fs_rw);
             q.Add("新七言略頌_無上尾_四聲律_合格率", ql_sw_fs_pr);
 
-            XmlNode ql_sw_av3_rw = doc.SelectSingleNode("/root/nql/avoidthree/unqualifiedcount");
-            XmlNode ql_sw_av3_pr = doc.SelectSingleNode("/root/nql/avoidthree/qualifiedpercentage");
-            q.Add("新七言略頌_避下三連_不合格次數", ql_sw_av3_rw);
-            q.Add("新七言略頌_避下三連_合格率", ql_sw_av3_pr);
+            XmlNode ql_av3_rw = doc.SelectSingleNode("/root/nql/avoidthree/unqualifiedcount");
+            XmlNode ql_av3_pr = doc.SelectSingleNode("/root/nql/avoidthree/qualifiedpercentage");
+            q.Add("新七言略頌_避下三連_不合格次數", ql_av3_rw);
+            q.Add("新七言略頌_避下三連_合格率", ql_av3_pr);
 
-            XmlNode ql_sw_hx_rw = doc.SelectSingleNode("/root/nql/hexi/unqualifiedcount");
-            XmlNode ql_sw_hx_pr = doc.SelectSingleNode("/root/nql/hexi/qualifiedpercentage");
-            q.Add("新七言略頌_鶴膝_不合格次數", ql_sw_hx_rw);
-            q.Add("新七言略頌_鶴膝_合格率", ql_sw_hx_pr);
+            XmlNode ql_hx_rw = doc.SelectSingleNode("/root/nql/hexi/unqualifiedcount");
+            XmlNode ql_hx_pr = doc.SelectSingleNode("/root/nql/hexi/qualifiedpercentage");
+            q.Add("新七言略頌_鶴膝_不合格次數", ql_hx_rw);
+            q.Add("新七言略頌_鶴膝_合格率", ql_hx_pr);
 
-            XmlNode ql_sw_57_rw = doc.SelectSingleNode("/root/nql/fiveseven/unqualifiedcount");
-            XmlNode ql_sw_57_pr = doc.SelectSingleNode("/root/nql/fiveseven/qualifiedpercentage");
-            q.Add("新七言略頌_五七異聲_不合格次數", ql_sw_57_rw);
-            q.Add("新七言略頌_五七異聲_合格率", ql_sw_57_pr);
+            XmlNode ql_57_rw = doc.SelectSingleNode("/root/nql/fiveseven/unqualifiedcount");
+            XmlNode ql_57_pr = doc.SelectSingleNode("/root/nql/fiveseven/qualifiedpercentage");
+            q.Add("新七言略頌_五七異聲_不合格次數", ql_57_rw);
+            q.Add("新七言略頌_五七異聲_合格率", ql_57_pr);
             return q;
         }
 
@@ -641,10 +641,10 @@ namespace ImportToAccess
             XmlNode wl_sw_pz_pr = doc.SelectSingleNode("/root/nwl/shangwei_pingzhe/qualifiedpercentage");
             XmlNode wl_sw_fs_rw = doc.SelectSingleNode("/root/nwl/shangwei_foursheng/unqualifiedcount");
             XmlNode wl_sw_fs_pr = doc.SelectSingleNode("/root/nwl/shangwei_foursheng/qualifiedpercentage");
-            XmlNode wl_sw_av3_rw = doc.SelectSingleNode("/root/nwl/avoidthree/unqualifiedcount");
-            XmlNode wl_sw_av3_pr = doc.SelectSingleNode("/root/nwl/avoidthree/qualifiedpercentage");
-            XmlNode wl_sw_35_rw = doc.SelectSingleNode("/root/nwl/threefive/unqualifiedcount");
-            XmlNode wl_sw_35_pr = doc.SelectSingleNode("/root/nwl/threefive/qualifiedpercentage");
+            XmlNode wl_av3_rw = doc.SelectSingleNode("/root/nwl/avoidthree/unqualifiedcount");
+            XmlNode wl_av3_pr = doc.SelectSingleNode("/root/nwl/avoidthree/qualifiedpercentage");
+            XmlNode wl_35_rw = doc.SelectSingleNode("/root/nwl/threefive/unqualifiedcount");
+            XmlNode wl_35_pr = doc.SelectSingleNode("/root/nwl/threefive/qualifiedpercentage");
             q.Add("新五言略頌_拈二_四句黏對_不合格次數", wl_nian2_four_rw);
             q.Add("新五言略頌_拈二_四句黏對_合格率", wl_nian2_four_pr);
             q.Add("新五言略頌_拈二_四句黏對_自然合格率", wl_nian2_four_nat);
@@ -660,10 +660,10 @@ namespace ImportToAccess
             q.Add("新五言略頌_無上尾_平仄律_合格率", wl_sw_pz_pr);
             q.Add("新五言略頌_無上尾_四聲律_不合格次數", wl_sw_fs_rw);
             q.Add("新五言略頌_無上尾_四聲律_合格率", wl_sw_fs_pr);
-            q.Add("新五言略頌_避下三連_不合格次數", wl_sw_av3_rw);
-            q.Add("新五言略頌_避下三連_合格率", wl_sw_av3_pr);
-            q.Add("新五言略頌_三五異聲_不合格次數", wl_sw_35_rw);
-            q.Add("新五言略頌_三五異聲_合格率", wl_sw_35_pr);
+            q.Add("新五言略頌_避下三連_不合格次數", wl_av3_rw);
+            q.Add("新五言略頌_避下三連_合格率", wl_av3_pr);
+            q.Add("新五言略頌_三五異聲_不合格次數", wl_35_rw);
+            q.Add("新五言略頌_三五異聲_合格率", wl_35_pr);
             return q;
         }
         /**
